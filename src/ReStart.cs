@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ReStart : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnGUI()
+	{
+		if (GUI.Button(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, 120f, 80f), string.Empty))
+		{
+			Application.LoadLevel("MainGame");
+		}
+	}
+}

@@ -8,6 +8,8 @@ public class Show : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		goldCount=0;
+		score=0;
+		ObstacleLife.obstacles=0;
 		if(Change.isTank1)
 			life=2;
 		if(Change.isTank2)

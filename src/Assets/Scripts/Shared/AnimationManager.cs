@@ -17,10 +17,14 @@ public class AnimationManager : MonoBehaviour {
 	}
 	IEnumerator Flick()
 	{
-		for(int i=1;i<=20&&!isOver;i++)
+		float end=Time.time+2;
+		for(int i=1;!isOver;i++)
 		{
+			bool over=Time.time>=end;
 			for(int j=0;j<car_01.transform.childCount;j++)
-				car_01.transform.GetChild(j).gameObject.SetActiveRecursively(i%2==0);
+				car_01.transform.GetChild(j).gameObject.SetActiveRecursively(over||i%2==0);
+			if(over)
+				yield break;
 			yield return new WaitForSeconds(0.1f);
 		}
 	}

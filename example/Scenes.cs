@@ -287,7 +287,7 @@ public static class Scenes
 		else if (field == "oldtemple_kaichang" || field == "trainLand_kaichang")
 		{
 			GameObject wall = Part("wall", p, 0, 0, 10);
-			Box(wall, 60, 40, 2);
+			Box(wall, 60, 40, 10);
 			Add<RuinBullet>(wall);
 		}
 	}

@@ -241,19 +241,19 @@ public class JobTests
 	public void TheHudShowsTheGameAndPauseStopsResumesRestartsOrExits()
 	{
 		Play.Game();
-		Play.Do("run 4");
+		Transform player = GameObject.Find("Player").transform;
+		Play.Do("run 2.2", "click PauseClick", "run 0.1");
+		float z = player.position.z, speed = UserMove.speed;
+		Play.Do("run 1");
+		Assert.Equal(z, player.position.z);
+		Assert.Equal(speed, UserMove.speed);
+		Assert.True(Play.Shown("PausePanel") && !Play.Shown("Panel"));
+		Assert.Contains("showInterstitialAd(gamepause)", Play.output.ToString());
+		Play.Do("click GClick", "run 3.5");
+		Assert.True(player.position.z > z && Play.Shown("Panel"));
 		Assert.Equal("X2", Play.Label("LifeLabel"));
 		Assert.Equal("0", Play.Label("CoinLabel"));
 		Assert.NotEqual("", Play.Label("ScoreLabel"));
-		Transform player = GameObject.Find("Player").transform;
-		Play.Do("click PauseClick", "run 0.1");
-		float z = player.position.z;
-		Play.Do("run 1");
-		Assert.Equal(z, player.position.z);
-		Assert.True(Play.Shown("PausePanel") && !Play.Shown("Panel"));
-		Assert.Contains("showInterstitialAd(gamepause)", Play.output.ToString());
-		Play.Do("click GClick", "run 0.5");
-		Assert.True(player.position.z > z && Play.Shown("Panel"));
 		Play.Do("click PauseClick", "run 0.1", "click AgainButtonClick", "run 0.1");
 		Assert.False(player);
 		Assert.Equal(1, Time.timeScale);

@@ -13,6 +13,7 @@ using Xunit;
 static class Play
 {
 	static readonly List<(FieldInfo, object)> statics = new List<(FieldInfo, object)>();
+	static readonly string prefs = Path.GetTempFileName();
 	public static StringWriter output;
 
 	// The game's static state as a new run has it.
@@ -32,7 +33,8 @@ static class Play
 	{
 		foreach ((FieldInfo f, object v) in statics)
 			f.SetValue(null, v);
-		Host.Prefs(Path.GetTempFileName());
+		File.WriteAllText(prefs, "");
+		Host.Prefs(prefs);
 		Time.timeScale = 1;
 		Host.pressed = false;
 		Host.quit = false;

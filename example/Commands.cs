@@ -38,7 +38,7 @@ public static class Commands
 					Host.acceleration = new Vector3(Number(w[1]), Number(w[2]), 0);
 					break;
 				case "run":
-					for (int i = 0; i < Number(w[1]) * 60 && !Host.quit; i++)
+					for (int frames = (int)Math.Round(Number(w[1]) * 60); frames > 0 && !Host.quit; frames--)
 						Host.Step(1 / 60f);
 					break;
 				case "show":

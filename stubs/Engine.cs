@@ -212,11 +212,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour s in Scripts())
 			{
-				if (!s.awoken)
-				{
-					s.awoken = true;
-					Call(s, "Awake");
-				}
+				Awaken(s);
 				if (!s.started)
 				{
 					s.started = true;
@@ -296,12 +292,16 @@ namespace UnityEngine
 					now.Add((b, a));
 					if (touching.Contains((a, b)))
 						continue;
-					foreach (MonoBehaviour s in a.gameObject.components.OfType<MonoBehaviour>().ToArray())
-						Call(s, "OnTriggerEnter", b);
-					foreach (MonoBehaviour s in b.gameObject.components.OfType<MonoBehaviour>().ToArray())
-						Call(s, "OnTriggerEnter", a);
+					Enter(a, b);
+					Enter(b, a);
 				}
 			touching = now;
+		}
+
+		static void Enter(Collider self, Collider other)
+		{
+			foreach (MonoBehaviour s in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
+				Call(s, "OnTriggerEnter", other);
 		}
 
 		internal static bool Pressed(Rect r) { return pressed && r.Contains(pointer); }
@@ -356,11 +356,16 @@ namespace UnityEngine
 			foreach (GameObject g in root.Tree())
 				if (!g.prefab && g.activeInHierarchy)
 					foreach (MonoBehaviour s in g.components.OfType<MonoBehaviour>().ToArray())
-						if (!s.awoken)
-						{
-							s.awoken = true;
-							Call(s, "Awake");
-						}
+						Awaken(s);
+		}
+
+		static void Awaken(MonoBehaviour s)
+		{
+			if (!s.awoken)
+			{
+				s.awoken = true;
+				Call(s, "Awake");
+			}
 		}
 
 		// Copies the whole hierarchy, its components and their fields; references inside it point at the copies.

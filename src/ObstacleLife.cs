@@ -177,7 +177,7 @@ public class ObstacleLife : MonoBehaviour
 					}
 				}
 			}
-			else if (Show.life <= 1)
+			else if (Show.life <= 1 && !this.isDestroy && Time.time > ObstacleLife.interval + 2f)
 			{
 				ObstacleLife.isBloodPanelShow = false;
 				ObstacleLife.isDead = true;

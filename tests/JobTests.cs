@@ -1,5 +1,6 @@
 // One short test for each job of the game (shared/jobs.md), through the example's scenes and commands.
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -223,7 +224,17 @@ public class JobTests
 		Enemys enemys = Play.One<Enemys>();
 		Play.Ahead(enemys.qiyoutong1.GetComponent<ObstacleLife>().coin, 30);
 		Play.Ahead(enemys.qiyoutong1, 60);
+		Play.Ahead(enemys.qiyoutong1, 60).transform.position += new Vector3(9, 0, 0);
 		Assert.True(Play.Until(() => !ObstacleLife.isKilled && Show.life == 1, 6));
+		// a door that a bullet ruins in the physics step in which the tank reaches it takes no life
+		ObstacleLife door = Play.Ahead(Play.One<Map2>().trainLand_enemy.GetComponent<TrainLandEnemy>().mumen, 300).transform.FindChild("door").GetComponent<ObstacleLife>();
+		Play.Do("run 2");
+		door.life = 1;
+		MethodInfo enter = typeof(ObstacleLife).GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+		enter.Invoke(door, new object[] { ((Rigidbody)Object.Instantiate(GameObject.Find("Player").GetComponent<Shoot>().bullet)).GetComponent<Collider>() });
+		enter.Invoke(door, new object[] { Play.Car.GetComponent<Collider>() });
+		Play.Do("run 0.1");
+		Assert.False(ObstacleLife.isDead || door);
 		Play.Ahead(enemys.qiyoutong1, 20);
 		Assert.True(Play.Until(() => Show.life == 0, 4));
 		Assert.Equal(Show.allScore, PlayerPrefs.GetFloat("Second"));

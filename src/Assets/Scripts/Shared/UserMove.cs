@@ -38,12 +38,12 @@ public class UserMove : MonoBehaviour {
 			ctrol.Move(Vector3.right*Input.GetAxis("Horizontal")*1.5f);
 			//右
 			ctrol.Move(Vector3.right*Input.acceleration.x*4);
-			if(Input.acceleration.y>0.1f||Input.GetAxis("Horizontal")<-0.1f)
+			if(Input.acceleration.x<-0.1f||Input.GetAxis("Horizontal")<-0.1f)
 			{
 			  car_01.transform.rotation =Quaternion.Slerp(car_01.transform.rotation,Quaternion.Euler(0,-20,0),Time.deltaTime*2);
 
 			}
-			else if(Input.acceleration.y<-0.1f||Input.GetAxis("Horizontal")>0.1f)
+			else if(Input.acceleration.x>0.1f||Input.GetAxis("Horizontal")>0.1f)
 			{
 			  car_01.transform.rotation =Quaternion.Slerp(car_01.transform.rotation,Quaternion.Euler(0,20,0),Time.deltaTime*2);
               

@@ -63,13 +63,13 @@ public class Map2 : MonoBehaviour
 
 	private int total = 110;
 
-	private Vector3 v = default(Vector3);
+	private Vector3 lapStart;
 
 	public static int n = 0;
 
 	public static int addLife = 0;
 
-	private bool isOk = false;
+	private bool isNewLap = false;
 
 	private void Start()
 	{
@@ -100,7 +100,7 @@ public class Map2 : MonoBehaviour
 				this.destroymap();
 			}
 		}
-		if (GameObject.FindWithTag("Player").transform.position.z > this.v.z + 3f && this.v.z != 0f && this.isOk)
+		if (GameObject.FindWithTag("Player").transform.position.z > this.lapStart.z + 3f && this.lapStart.z != 0f && this.isNewLap)
 		{
 			if (Enemys.distance1 < 600f)
 			{
@@ -118,7 +118,7 @@ public class Map2 : MonoBehaviour
 			{
 				Map2.addLife++;
 			}
-			this.isOk = false;
+			this.isNewLap = false;
 		}
 	}
 
@@ -375,8 +375,8 @@ public class Map2 : MonoBehaviour
 			this.map_arr[this.arrlen - 1].position = this.map_arr[this.arrlen - 2].FindChild("end").position;
 			if (Map2.n % this.total == 0)
 			{
-				this.v = this.map_arr[this.arrlen - 1].position;
-				this.isOk = true;
+				this.lapStart = this.map_arr[this.arrlen - 1].position;
+				this.isNewLap = true;
 			}
 			Map2.n++;
 		}

@@ -23,13 +23,13 @@ public class ObstacleLife : MonoBehaviour
 
 	public static int obstacles;
 
-	private int k;
+	private int attackForce;
 
 	public static float bloodproportion;
 
 	private float startLife;
 
-	private int j;
+	private int hits;
 
 	public static bool isBloodPanelShow;
 
@@ -39,31 +39,31 @@ public class ObstacleLife : MonoBehaviour
 	{
 		if (Change.isTank2)
 		{
-			this.k = 2;
+			this.attackForce = 2;
 		}
 		else if (Change.isTank3)
 		{
-			this.k = 3;
+			this.attackForce = 3;
 		}
 		else if (Change.isTank4)
 		{
-			this.k = 4;
+			this.attackForce = 4;
 		}
 		else if (Change.isTank5)
 		{
-			this.k = 5;
+			this.attackForce = 5;
 		}
 		else if (Change.isTank6)
 		{
-			this.k = 6;
+			this.attackForce = 6;
 		}
 		else
 		{
-			this.k = 2;
+			this.attackForce = 2;
 		}
 		if (base.gameObject.tag == "jizhuangxiang" || base.gameObject.tag == "jizhuangxiangdrop" || base.gameObject.tag == "chexiang" || base.gameObject.tag == "bigshizhu")
 		{
-			this.life = 30 / this.k;
+			this.life = 30 / this.attackForce;
 		}
 		else if (base.gameObject.tag == "dici" || base.gameObject.tag == "polublock")
 		{
@@ -71,11 +71,11 @@ public class ObstacleLife : MonoBehaviour
 		}
 		else if (base.gameObject.tag == "bigenemy")
 		{
-			this.life = (14 + 2 * Map2.addLife) / this.k;
+			this.life = (14 + 2 * Map2.addLife) / this.attackForce;
 		}
 		else
 		{
-			this.life = (12 + Map2.addLife) / this.k;
+			this.life = (12 + Map2.addLife) / this.attackForce;
 		}
 		this.startLife = (float)this.life;
 	}
@@ -117,8 +117,8 @@ public class ObstacleLife : MonoBehaviour
 			if (this.life > 0 && !ObstacleLife.isKilled)
 			{
 				this.life--;
-				this.j++;
-				ObstacleLife.bloodproportion = 1f - (float)this.j / this.startLife;
+				this.hits++;
+				ObstacleLife.bloodproportion = 1f - (float)this.hits / this.startLife;
 			}
 			if (this.life < 1)
 			{

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Map2 : MonoBehaviour
@@ -130,50 +129,50 @@ public class Map2 : MonoBehaviour
 			{
 				if (i == 0)
 				{
-					this.map_arr[i] = (UnityEngine.Object.Instantiate(this.kaichang) as Transform);
+					this.map_arr[i] = Instantiate(this.kaichang) as Transform;
 				}
 				else if (i >= 1 && i <= 5)
 				{
-					this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_youtong) as Transform);
+					this.map_arr[i] = Instantiate(this.forest_youtong) as Transform;
 				}
 				else if (i == this.arrlen - 1)
 				{
-					this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_guochang) as Transform);
+					this.map_arr[i] = Instantiate(this.forest_guochang) as Transform;
 				}
 				else
 				{
-					int sectionRoll = UnityEngine.Random.Range(1, 5);
+					int sectionRoll = Random.Range(1, 5);
 					if (sectionRoll == 1)
 					{
-						int variantRoll = UnityEngine.Random.Range(1, 5);
+						int variantRoll = Random.Range(1, 5);
 						if (variantRoll == 1)
 						{
-							int colorRoll = UnityEngine.Random.Range(1, 3);
+							int colorRoll = Random.Range(1, 3);
 							if (colorRoll == 1)
 							{
-								this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_red) as Transform);
+								this.map_arr[i] = Instantiate(this.forest_red) as Transform;
 							}
 							else
 							{
-								this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_white) as Transform);
+								this.map_arr[i] = Instantiate(this.forest_white) as Transform;
 							}
 						}
 						else if (variantRoll == 2)
 						{
-							this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_blue) as Transform);
+							this.map_arr[i] = Instantiate(this.forest_blue) as Transform;
 						}
 						else if (variantRoll == 3)
 						{
-							this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_z) as Transform);
+							this.map_arr[i] = Instantiate(this.forest_z) as Transform;
 						}
 						else if (variantRoll == 4)
 						{
-							this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_drop) as Transform);
+							this.map_arr[i] = Instantiate(this.forest_drop) as Transform;
 						}
 					}
 					else
 					{
-						this.map_arr[i] = (UnityEngine.Object.Instantiate(this.forest_youtong) as Transform);
+						this.map_arr[i] = Instantiate(this.forest_youtong) as Transform;
 					}
 				}
 				if (i == 0)
@@ -191,185 +190,185 @@ public class Map2 : MonoBehaviour
 		{
 			if (Map2.n % this.total == 0)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.kaichang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.kaichang) as Transform;
 			}
 			if (Map2.n % this.total == this.arrlen - 1)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_guochang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.forest_guochang) as Transform;
 			}
 			if (0 < Map2.n % this.total && Map2.n % this.total < this.arrlen - 1)
 			{
-				int sectionRoll = UnityEngine.Random.Range(1, 5);
+				int sectionRoll = Random.Range(1, 5);
 				if (sectionRoll == 1)
 				{
-					int variantRoll = UnityEngine.Random.Range(1, 5);
+					int variantRoll = Random.Range(1, 5);
 					if (variantRoll == 1)
 					{
-						int colorRoll = UnityEngine.Random.Range(1, 3);
+						int colorRoll = Random.Range(1, 3);
 						if (colorRoll == 1)
 						{
-							this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_red) as Transform);
+							this.map_arr[this.arrlen - 1] = Instantiate(this.forest_red) as Transform;
 						}
 						else
 						{
-							this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_white) as Transform);
+							this.map_arr[this.arrlen - 1] = Instantiate(this.forest_white) as Transform;
 						}
 					}
 					else if (variantRoll == 2)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_blue) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_blue) as Transform;
 					}
 					else if (variantRoll == 3)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_z) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_z) as Transform;
 					}
 					else if (variantRoll == 4)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_drop) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_drop) as Transform;
 					}
 				}
 				else
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_youtong) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.forest_youtong) as Transform;
 				}
 			}
 			if (Map2.n % this.total == this.arrlen)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.oldtemple_kaichang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.oldtemple_kaichang) as Transform;
 			}
 			if (Map2.n % this.total == 2 * this.arrlen - 1)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.oldtemple_guochang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.oldtemple_guochang) as Transform;
 			}
 			if (Map2.n % this.total > this.arrlen && Map2.n % this.total < 2 * this.arrlen - 1)
 			{
-				int templeRoll = UnityEngine.Random.Range(1, 4);
+				int templeRoll = Random.Range(1, 4);
 				if (templeRoll == 1)
 				{
-					int pillarRoll = UnityEngine.Random.Range(1, 3);
+					int pillarRoll = Random.Range(1, 3);
 					if (pillarRoll == 1)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.oldtemple_shizhu1) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.oldtemple_shizhu1) as Transform;
 					}
 					else
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.oldtemple_shizhu2) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.oldtemple_shizhu2) as Transform;
 					}
 				}
 				else
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.oldtemple_guanzi) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.oldtemple_guanzi) as Transform;
 				}
 			}
 			if (Map2.n % this.total == 2 * this.arrlen)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.kaichang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.kaichang) as Transform;
 			}
 			if (Map2.n % this.total == 2 * this.arrlen + 9)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_guochang2) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.forest_guochang2) as Transform;
 			}
 			if (2 * this.arrlen < Map2.n % this.total && Map2.n % this.total < 2 * this.arrlen + 9)
 			{
-				int sectionRoll = UnityEngine.Random.Range(1, 5);
+				int sectionRoll = Random.Range(1, 5);
 				if (sectionRoll == 1)
 				{
-					int variantRoll = UnityEngine.Random.Range(1, 5);
+					int variantRoll = Random.Range(1, 5);
 					if (variantRoll == 1)
 					{
-						int colorRoll = UnityEngine.Random.Range(1, 3);
+						int colorRoll = Random.Range(1, 3);
 						if (colorRoll == 1)
 						{
-							this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_red) as Transform);
+							this.map_arr[this.arrlen - 1] = Instantiate(this.forest_red) as Transform;
 						}
 						else
 						{
-							this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_white) as Transform);
+							this.map_arr[this.arrlen - 1] = Instantiate(this.forest_white) as Transform;
 						}
 					}
 					else if (variantRoll == 2)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_blue) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_blue) as Transform;
 					}
 					else if (variantRoll == 3)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_z) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_z) as Transform;
 					}
 					else if (variantRoll == 4)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_drop) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.forest_drop) as Transform;
 					}
 				}
 				else
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.forest_youtong) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.forest_youtong) as Transform;
 				}
 			}
 			if (Map2.n % this.total == 2 * this.arrlen + 10)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridgestart) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.bridgestart) as Transform;
 			}
 			else if (Map2.n % this.total == 2 * this.arrlen + 11)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridge) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.bridge) as Transform;
 			}
 			if (Map2.n % this.total > 2 * this.arrlen + 11 && Map2.n % this.total < 4 * this.arrlen + 10 - 2)
 			{
 				if (Map2.n % 2 == 0)
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridge) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.bridge) as Transform;
 				}
 				else
 				{
-					int bridgeRoll = UnityEngine.Random.Range(1, 12);
+					int bridgeRoll = Random.Range(1, 12);
 					if (bridgeRoll == 1)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridge_polu) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.bridge_polu) as Transform;
 					}
 					else
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridge_enemy) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.bridge_enemy) as Transform;
 					}
 				}
 			}
 			if (Map2.n % this.total == 4 * this.arrlen + 10 - 2)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridge) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.bridge) as Transform;
 			}
 			if (Map2.n % this.total == 4 * this.arrlen + 10 - 1)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.bridgeend) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.bridgeend) as Transform;
 			}
 			if (Map2.n % this.total == 4 * this.arrlen + 10)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_kaichang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_kaichang) as Transform;
 			}
 			if (Map2.n % this.total == 5 * this.arrlen + 10 - 1)
 			{
-				this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_guochang) as Transform);
+				this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_guochang) as Transform;
 			}
 			if (Map2.n % this.total > 4 * this.arrlen + 10 && Map2.n % this.total < 5 * this.arrlen + 10 - 1)
 			{
-				int trainRoll = UnityEngine.Random.Range(1, 11);
+				int trainRoll = Random.Range(1, 11);
 				if (trainRoll == 1)
 				{
-					int sideRoll = UnityEngine.Random.Range(1, 3);
+					int sideRoll = Random.Range(1, 3);
 					if (sideRoll == 1)
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_chexiangR) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_chexiangR) as Transform;
 					}
 					else
 					{
-						this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_chexiangL) as Transform);
+						this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_chexiangL) as Transform;
 					}
 				}
 				else if (trainRoll == 2)
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_mumen) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_mumen) as Transform;
 				}
 				else
 				{
-					this.map_arr[this.arrlen - 1] = (UnityEngine.Object.Instantiate(this.trainLand_enemy) as Transform);
+					this.map_arr[this.arrlen - 1] = Instantiate(this.trainLand_enemy) as Transform;
 				}
 			}
 			this.map_arr[this.arrlen - 1].position = this.map_arr[this.arrlen - 2].FindChild("end").position;
@@ -384,6 +383,6 @@ public class Map2 : MonoBehaviour
 
 	private void destroymap()
 	{
-		UnityEngine.Object.Destroy(this.oldmap.gameObject);
+		Destroy(this.oldmap.gameObject);
 	}
 }

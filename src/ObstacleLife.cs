@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class ObstacleLife : MonoBehaviour
@@ -61,15 +60,15 @@ public class ObstacleLife : MonoBehaviour
 		{
 			this.attackForce = 2;
 		}
-		if (base.gameObject.tag == "jizhuangxiang" || base.gameObject.tag == "jizhuangxiangdrop" || base.gameObject.tag == "chexiang" || base.gameObject.tag == "bigshizhu")
+		if (gameObject.tag == "jizhuangxiang" || gameObject.tag == "jizhuangxiangdrop" || gameObject.tag == "chexiang" || gameObject.tag == "bigshizhu")
 		{
 			this.life = 30 / this.attackForce;
 		}
-		else if (base.gameObject.tag == "dici" || base.gameObject.tag == "polublock")
+		else if (gameObject.tag == "dici" || gameObject.tag == "polublock")
 		{
 			this.life = 1000;
 		}
-		else if (base.gameObject.tag == "bigenemy")
+		else if (gameObject.tag == "bigenemy")
 		{
 			this.life = (14 + 2 * Map2.addLife) / this.attackForce;
 		}
@@ -82,19 +81,19 @@ public class ObstacleLife : MonoBehaviour
 
 	private void Update()
 	{
-		if (GameObject.FindWithTag("Player").transform.position.z > base.transform.position.z)
+		if (GameObject.FindWithTag("Player").transform.position.z > transform.position.z)
 		{
 			ObstacleLife.isBloodPanelShow = false;
 		}
-		if (GameObject.FindWithTag("Player").transform.position.z > base.transform.position.z + 50f)
+		if (GameObject.FindWithTag("Player").transform.position.z > transform.position.z + 50f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		if (Shoot.isDistroyAll)
 		{
-			if (Mathf.Abs(base.transform.position.z - Shoot.z) < 1000f && base.gameObject.tag != "jizhuangxiangdrop" && base.gameObject.tag != "polublock")
+			if (Mathf.Abs(transform.position.z - Shoot.z) < 1000f && gameObject.tag != "jizhuangxiangdrop" && gameObject.tag != "polublock")
 			{
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 				ObstacleLife.isBloodPanelShow = false;
 			}
 			if (Time.time > Shoot.boomInterval + 0.35f)
@@ -109,11 +108,11 @@ public class ObstacleLife : MonoBehaviour
 		ObstacleLife.isBloodPanelShow = true;
 		if (collider.gameObject.name == "bulletw(Clone)")
 		{
-			UnityEngine.Object.Destroy(collider.gameObject);
+			Destroy(collider.gameObject);
 		}
 		if (collider.gameObject.name == "bullet(Clone)")
 		{
-			UnityEngine.Object.Destroy(collider.gameObject);
+			Destroy(collider.gameObject);
 			if (this.life > 0 && !ObstacleLife.isKilled)
 			{
 				this.life--;
@@ -127,18 +126,18 @@ public class ObstacleLife : MonoBehaviour
 				ObstacleLife.bloodproportion = 1f;
 				ObstacleLife.obstacles++;
 				Show.score += 10f;
-				UnityEngine.Object.Instantiate(this.explore, base.transform.position, Quaternion.identity);
-				UnityEngine.Object.Instantiate(this.coin, new Vector3(base.transform.position.x, 5f, base.transform.position.z), Quaternion.Euler(0f, 180f, 0f));
-				if (base.gameObject.tag == "mumen")
+				Instantiate(this.explore, transform.position, Quaternion.identity);
+				Instantiate(this.coin, new Vector3(transform.position.x, 5f, transform.position.z), Quaternion.Euler(0f, 180f, 0f));
+				if (gameObject.tag == "mumen")
 				{
-					base.gameObject.SendMessageUpwards("Ruin");
+					gameObject.SendMessageUpwards("Ruin");
 					SmoothFollow.isSwitter = true;
 				}
 				else
 				{
-					UnityEngine.Object.Destroy(base.gameObject);
+					Destroy(gameObject);
 				}
-				if (base.gameObject.tag == "chexiang" || base.gameObject.tag == "jizhuangxiang")
+				if (gameObject.tag == "chexiang" || gameObject.tag == "jizhuangxiang")
 				{
 					SmoothFollow.isSwitter = true;
 				}
@@ -151,7 +150,7 @@ public class ObstacleLife : MonoBehaviour
 			{
 				if (Time.time > ObstacleLife.interval + 2f)
 				{
-					if (base.gameObject.tag == "polublock")
+					if (gameObject.tag == "polublock")
 					{
 						ObstacleLife.isDrop = true;
 					}
@@ -162,18 +161,18 @@ public class ObstacleLife : MonoBehaviour
 					UserMove.speed = 0f;
 					ObstacleLife.interval = Time.time + 100f;
 					AnimationManager.instance.Dead();
-					UnityEngine.Object.Instantiate(this.explore1, GameObject.Find("Player").transform.position + new Vector3(0f, 5f, 5f), Quaternion.identity);
-					if (base.gameObject.tag == "jizhuangxiang" || base.gameObject.tag == "chexiang" || base.gameObject.tag == "dici" || base.gameObject.tag == "bigshizhu" || base.gameObject.tag == "polublock")
+					Instantiate(this.explore1, GameObject.Find("Player").transform.position + new Vector3(0f, 5f, 5f), Quaternion.identity);
+					if (gameObject.tag == "jizhuangxiang" || gameObject.tag == "chexiang" || gameObject.tag == "dici" || gameObject.tag == "bigshizhu" || gameObject.tag == "polublock")
 					{
 						return;
 					}
-					if (base.gameObject.tag == "mumen")
+					if (gameObject.tag == "mumen")
 					{
-						base.gameObject.SendMessageUpwards("Ruin");
+						gameObject.SendMessageUpwards("Ruin");
 					}
 					else
 					{
-						UnityEngine.Object.Destroy(base.gameObject);
+						Destroy(gameObject);
 					}
 				}
 			}
@@ -183,7 +182,7 @@ public class ObstacleLife : MonoBehaviour
 				ObstacleLife.isDead = true;
 				RankAlgorithm.instance.Rank();
 				MyDollarAlgorithm.instance.CalculateMydollar();
-				UnityEngine.Object.Instantiate(this.explore1, GameObject.Find("Player").transform.position + new Vector3(0f, 5f, 5f), Quaternion.identity);
+				Instantiate(this.explore1, GameObject.Find("Player").transform.position + new Vector3(0f, 5f, 5f), Quaternion.identity);
 				SmoothFollow.isSwitter = true;
 				Show.life--;
 				ObstacleLife.isKilled = true;
@@ -192,17 +191,17 @@ public class ObstacleLife : MonoBehaviour
 				GameObject.Find("Player/User/car_01/car_01").SetActiveRecursively(false);
 				GameObject.Find("Player/User/car_02/car_02").SetActiveRecursively(false);
 				AnimationManager.instance.LoadAccount();
-				if (base.gameObject.tag == "jizhuangxiang" || base.gameObject.tag == "chexiang" || base.gameObject.tag == "dici" || base.gameObject.tag == "bigshizhu" || base.gameObject.tag == "polublock")
+				if (gameObject.tag == "jizhuangxiang" || gameObject.tag == "chexiang" || gameObject.tag == "dici" || gameObject.tag == "bigshizhu" || gameObject.tag == "polublock")
 				{
 					return;
 				}
-				if (base.gameObject.tag == "mumen")
+				if (gameObject.tag == "mumen")
 				{
-					base.gameObject.SendMessageUpwards("Ruin");
+					gameObject.SendMessageUpwards("Ruin");
 				}
 				else
 				{
-					UnityEngine.Object.Destroy(base.gameObject);
+					Destroy(gameObject);
 				}
 			}
 		}

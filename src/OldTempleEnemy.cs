@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class OldTempleEnemy : MonoBehaviour
@@ -23,58 +22,58 @@ public class OldTempleEnemy : MonoBehaviour
 
 	private void Start()
 	{
-		int enemyType = UnityEngine.Random.Range(1, 6);
+		int enemyType = Random.Range(1, 6);
 		if (enemyType == 1)
 		{
-			int variant = UnityEngine.Random.Range(1, 4);
+			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				UnityEngine.Object.Instantiate(this.guanzi1, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(30, 95)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi1, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 95)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(this.guanzi1w, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(30, 200)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi1w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 200)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 2)
 		{
-			int variant = UnityEngine.Random.Range(1, 4);
+			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				UnityEngine.Object.Instantiate(this.guanzi2, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(33, 86)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi2, transform.position + new Vector3(0f, 0f, (float)Random.Range(33, 86)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(this.guanzi2w, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(33, 215)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi2w, transform.position + new Vector3(0f, 0f, (float)Random.Range(33, 215)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 3)
 		{
-			int variant = UnityEngine.Random.Range(1, 4);
+			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				UnityEngine.Object.Instantiate(this.enemy3, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(67, 120)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy3, transform.position + new Vector3(0f, 0f, (float)Random.Range(67, 120)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(this.enemy3w, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy3w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 4)
 		{
-			int variant = UnityEngine.Random.Range(1, 4);
+			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				UnityEngine.Object.Instantiate(this.enemy4, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(30, 78)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy4, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 78)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(this.enemy4w, base.transform.position + new Vector3(0f, 0f, (float)UnityEngine.Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy4w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else
 		{
-			UnityEngine.Object.Instantiate(this.jump1, base.transform.position + new Vector3(0f, 7f, UnityEngine.Random.Range(73f, 116f)), Quaternion.Euler(0f, 0f, 0f));
+			Instantiate(this.jump1, transform.position + new Vector3(0f, 7f, Random.Range(73f, 116f)), Quaternion.Euler(0f, 0f, 0f));
 		}
 	}
 }

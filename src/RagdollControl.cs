@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class RagdollControl : MonoBehaviour
@@ -26,9 +25,9 @@ public class RagdollControl : MonoBehaviour
 	private void Start()
 	{
 		this.player = GameObject.FindWithTag("Player");
-		this._transform = base.transform;
+		this._transform = transform;
 		this.active = false;
-		Rigidbody[] componentsInChildren = base.gameObject.GetComponentsInChildren<Rigidbody>();
+		Rigidbody[] componentsInChildren = gameObject.GetComponentsInChildren<Rigidbody>();
 		foreach (Rigidbody rigidbody in componentsInChildren)
 		{
 			rigidbody.useGravity = false;
@@ -40,11 +39,11 @@ public class RagdollControl : MonoBehaviour
 	{
 		if (this.player.transform.position.z > this._transform.position.z + 200f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
-		if (Shoot.isDistroyAll && Mathf.Abs(base.transform.position.z - Shoot.z) < 1000f)
+		if (Shoot.isDistroyAll && Mathf.Abs(transform.position.z - Shoot.z) < 1000f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -52,35 +51,35 @@ public class RagdollControl : MonoBehaviour
 	{
 		if (collider.gameObject.name == "bulletw(Clone)")
 		{
-			UnityEngine.Object.Destroy(collider.gameObject);
+			Destroy(collider.gameObject);
 		}
 		if (collider.gameObject.name == "bullet(Clone)")
 		{
 			Debug.Log(2);
 			if (!this.isFly)
 			{
-				UnityEngine.Object.Instantiate(this.CFX2_BloodHeavy, this._transform.position + new Vector3(0f, 7f, -10f), Quaternion.Euler(0f, 180f, 0f));
+				Instantiate(this.CFX2_BloodHeavy, this._transform.position + new Vector3(0f, 7f, -10f), Quaternion.Euler(0f, 180f, 0f));
 			}
-			UnityEngine.Object.Destroy(collider.gameObject);
+			Destroy(collider.gameObject);
 		}
 		if (collider.tag == "PlayerCollider" && this.firstEnter)
 		{
 			this.isFly = true;
 			ObstacleLife.obstacles++;
-			UnityEngine.Object.Instantiate(this.CFX2_SparkHit_DirectionalRed, this._transform.position + new Vector3(0f, 8f, 0f), Quaternion.Euler(0f, 180f, 0f));
-			UnityEngine.Object.Instantiate(this.coin, new Vector3(base.transform.position.x, 5f, base.transform.position.z), Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(this.CFX2_SparkHit_DirectionalRed, this._transform.position + new Vector3(0f, 8f, 0f), Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(this.coin, new Vector3(transform.position.x, 5f, transform.position.z), Quaternion.Euler(0f, 180f, 0f));
 			this.firstEnter = false;
 			this.active = true;
-			Rigidbody[] componentsInChildren = base.gameObject.GetComponentsInChildren<Rigidbody>();
+			Rigidbody[] componentsInChildren = gameObject.GetComponentsInChildren<Rigidbody>();
 			foreach (Rigidbody rigidbody in componentsInChildren)
 			{
 				rigidbody.useGravity = true;
 				rigidbody.isKinematic = false;
 			}
-			base.animation.Stop();
-			int sideForce = UnityEngine.Random.Range(-10000, 10000);
+			animation.Stop();
+			int sideForce = Random.Range(-10000, 10000);
 			this.pelvis.rigidbody.AddForce(new Vector3((float)sideForce, 15000f, this.force_z));
-			base.gameObject.GetComponent<BoxCollider>().enabled = false;
+			gameObject.GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class RuinBullet : MonoBehaviour
@@ -15,7 +14,7 @@ public class RuinBullet : MonoBehaviour
 	{
 		if (collider.gameObject.name == "bullet(Clone)")
 		{
-			UnityEngine.Object.Destroy(collider.gameObject);
+			Destroy(collider.gameObject);
 		}
 	}
 }

@@ -1,10 +1,9 @@
-using System;
 using UnityEngine;
 
 public class RuinMumen : MonoBehaviour
 {
 	private void Ruin()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -76,7 +76,7 @@ public class ObstacleLife : MonoBehaviour
 		{
 			this.life = (12 + Map2.addLife) / this.attackForce;
 		}
-		this.startLife = (float)this.life;
+		this.startLife = this.life;
 	}
 
 	private void Update()
@@ -117,7 +117,7 @@ public class ObstacleLife : MonoBehaviour
 			{
 				this.life--;
 				this.hits++;
-				ObstacleLife.bloodproportion = 1f - (float)this.hits / this.startLife;
+				ObstacleLife.bloodproportion = 1f - this.hits / this.startLife;
 			}
 			if (this.life < 1)
 			{

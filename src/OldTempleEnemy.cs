@@ -28,11 +28,11 @@ public class OldTempleEnemy : MonoBehaviour
 			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				Instantiate(this.guanzi1, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 95)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi1, transform.position + new Vector3(0f, 0f, Random.Range(30, 95)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				Instantiate(this.guanzi1w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 200)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi1w, transform.position + new Vector3(0f, 0f, Random.Range(30, 200)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 2)
@@ -40,11 +40,11 @@ public class OldTempleEnemy : MonoBehaviour
 			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				Instantiate(this.guanzi2, transform.position + new Vector3(0f, 0f, (float)Random.Range(33, 86)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi2, transform.position + new Vector3(0f, 0f, Random.Range(33, 86)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				Instantiate(this.guanzi2w, transform.position + new Vector3(0f, 0f, (float)Random.Range(33, 215)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.guanzi2w, transform.position + new Vector3(0f, 0f, Random.Range(33, 215)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 3)
@@ -52,11 +52,11 @@ public class OldTempleEnemy : MonoBehaviour
 			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				Instantiate(this.enemy3, transform.position + new Vector3(0f, 0f, (float)Random.Range(67, 120)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy3, transform.position + new Vector3(0f, 0f, Random.Range(67, 120)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				Instantiate(this.enemy3w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy3w, transform.position + new Vector3(0f, 0f, Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else if (enemyType == 4)
@@ -64,11 +64,11 @@ public class OldTempleEnemy : MonoBehaviour
 			int variant = Random.Range(1, 4);
 			if (variant == 1)
 			{
-				Instantiate(this.enemy4, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 78)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy4, transform.position + new Vector3(0f, 0f, Random.Range(30, 78)), Quaternion.Euler(0f, 0f, 0f));
 			}
 			else
 			{
-				Instantiate(this.enemy4w, transform.position + new Vector3(0f, 0f, (float)Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
+				Instantiate(this.enemy4w, transform.position + new Vector3(0f, 0f, Random.Range(30, 220)), Quaternion.Euler(0f, 0f, 0f));
 			}
 		}
 		else

@@ -27,8 +27,7 @@ public class RagdollControl : MonoBehaviour
 		this.player = GameObject.FindWithTag("Player");
 		this._transform = transform;
 		this.active = false;
-		Rigidbody[] componentsInChildren = gameObject.GetComponentsInChildren<Rigidbody>();
-		foreach (Rigidbody rigidbody in componentsInChildren)
+		foreach (Rigidbody rigidbody in gameObject.GetComponentsInChildren<Rigidbody>())
 		{
 			rigidbody.useGravity = false;
 			rigidbody.isKinematic = true;
@@ -70,15 +69,14 @@ public class RagdollControl : MonoBehaviour
 			Instantiate(this.coin, new Vector3(transform.position.x, 5f, transform.position.z), Quaternion.Euler(0f, 180f, 0f));
 			this.firstEnter = false;
 			this.active = true;
-			Rigidbody[] componentsInChildren = gameObject.GetComponentsInChildren<Rigidbody>();
-			foreach (Rigidbody rigidbody in componentsInChildren)
+			foreach (Rigidbody rigidbody in gameObject.GetComponentsInChildren<Rigidbody>())
 			{
 				rigidbody.useGravity = true;
 				rigidbody.isKinematic = false;
 			}
 			animation.Stop();
 			int sideForce = Random.Range(-10000, 10000);
-			this.pelvis.rigidbody.AddForce(new Vector3((float)sideForce, 15000f, this.force_z));
+			this.pelvis.rigidbody.AddForce(new Vector3(sideForce, 15000f, this.force_z));
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 		}
 	}

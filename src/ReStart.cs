@@ -12,7 +12,7 @@ public class ReStart : MonoBehaviour
 
 	private void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, 120f, 80f), string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, 120f, 80f), string.Empty))
 		{
 			Application.LoadLevel("MainGame");
 		}

@@ -53,11 +53,11 @@ public class Jump : MonoBehaviour {
 		jumpspeed -= accelerate * Time.deltaTime;
 		if (ctrol.isGrounded)
 		{
-			GameObject a =(GameObject)Instantiate(down )as GameObject;;
+			GameObject a =(GameObject)Instantiate(down);
 			a.transform.localPosition=ctrol.transform.position+new Vector3(-3,0,0);
 			a.transform.localRotation=Quaternion.Euler(90,0,0);
 			
-			GameObject b =(GameObject)Instantiate(down,ctrol.transform.position+new Vector3(3,0,0),Quaternion.Euler(90, 0, 0))as GameObject;
+			GameObject b =(GameObject)Instantiate(down,ctrol.transform.position+new Vector3(3,0,0),Quaternion.Euler(90, 0, 0));
 			
 			a.transform.parent=car_01.transform;
 			b.transform.parent=car_01.transform;//bian cheng user de zi wu ti

@@ -23,7 +23,7 @@ public class TestDemo : MonoBehaviour {
 	public GameObject car4;
 	public GameObject car5;
 	public GameObject car6;
-	private int i;
+	private int page;
 	private bool isButton1;
 	private bool isButton2;
 	void Awake(){
@@ -31,7 +31,7 @@ public class TestDemo : MonoBehaviour {
 	}
 	void Start () {
 
-		i = 1;
+		page = 1;
 		car5.SetActiveRecursively(false);
 		car6.SetActiveRecursively(false);
 		if(PlayerPrefs.GetInt("isCar2HaveBuyed", 0 )==0)
@@ -68,21 +68,21 @@ public class TestDemo : MonoBehaviour {
 	
 	void Update () {
 		MyDollarLabel.text = PlayerPrefs.GetInt ("myDollars", 0) + string.Empty;
-		if (i == 2) {
+		if (page == 2) {
 			if (ShowPanel1.transform.localPosition.x > -180 && isButton2) {
 				ShowPanel1.transform.Translate (Vector3.left * Time.deltaTime * 1);
 			}
-		} else if (i == 3) {
+		} else if (page == 3) {
 			if (ShowPanel1.transform.localPosition.x > -360 && isButton2) {
 				ShowPanel1.transform.Translate (Vector3.left * Time.deltaTime * 1);
 			}
 		}
 
-		if (i == 1) {
+		if (page == 1) {
 			if (ShowPanel1.transform.localPosition.x < 0 && isButton1) {
 				ShowPanel1.transform.Translate (Vector3.left * Time.deltaTime * -1);
 			}
-		} else if (i == 2) {
+		} else if (page == 2) {
 			if (ShowPanel1.transform.localPosition.x < -180 && isButton1) {
 				ShowPanel1.transform.Translate (Vector3.left * Time.deltaTime * -1);
 			}
@@ -167,34 +167,34 @@ public class TestDemo : MonoBehaviour {
 	void Button1Click(){
 		isButton1 = true;
 		isButton2 = false;
-		if (i == 2) {
+		if (page == 2) {
 			car2.SetActiveRecursively(true);
 			car1.SetActiveRecursively(true);
 			car5.SetActiveRecursively(false);
 			car6.SetActiveRecursively(false);
-			i=1;
+			page=1;
 		}
-		if (i == 3) {
+		if (page == 3) {
 			car2.SetActiveRecursively(true);
 			car1.SetActiveRecursively(false);
 			car6.SetActiveRecursively(false);
-			i=2;
+			page=2;
 		}
 	
 	}
 	void Button2Click(){
 		isButton2 = true;
 		isButton1 = false;
-		if (i == 1) {
+		if (page == 1) {
 			car5.SetActiveRecursively(true);
 			car1.SetActiveRecursively(false);
 			car6.SetActiveRecursively(false);
-			i=2;
-		} else if (i == 2) {
+			page=2;
+		} else if (page == 2) {
 			car6.SetActiveRecursively(true);
 			car2.SetActiveRecursively(false);
 			car1.SetActiveRecursively(false);
-			i=3;
+			page=3;
 		}
 
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class CarChoose : MonoBehaviour {
 	public GameObject car_01_01;
 	public GameObject car_01_02;
-	int i=0;
+	int carIndex=0;
 	// Use this for initialization
 	void Start () {
 		car_01_02.SetActiveRecursively(false);
@@ -21,7 +21,7 @@ public class CarChoose : MonoBehaviour {
 		Application.LoadLevel("MainGame");
 	}
 	void CarChooseRightClick()
-	{   i++;
+	{   carIndex++;
 
 		GetCar();
 
@@ -29,12 +29,12 @@ public class CarChoose : MonoBehaviour {
 
 	void GetCar()
 	{
-		if(i%2==0)
+		if(carIndex%2==0)
 		{
 			car_01_02.SetActiveRecursively(false);
 			car_01_01.SetActiveRecursively(true);
 		}
-		if(i%2==1)
+		if(carIndex%2==1)
 		{
 			car_01_01.SetActiveRecursively(false);
 			car_01_02.SetActiveRecursively(true);

@@ -131,7 +131,7 @@ public class ObstacleLife : MonoBehaviour
 				if (gameObject.tag == "mumen")
 				{
 					gameObject.SendMessageUpwards("Ruin");
-					SmoothFollow.isSwitter = true;
+					SmoothFollow.isShake = true;
 				}
 				else
 				{
@@ -139,7 +139,7 @@ public class ObstacleLife : MonoBehaviour
 				}
 				if (gameObject.tag == "chexiang" || gameObject.tag == "jizhuangxiang")
 				{
-					SmoothFollow.isSwitter = true;
+					SmoothFollow.isShake = true;
 				}
 				this.isDestroy = true;
 			}
@@ -154,7 +154,7 @@ public class ObstacleLife : MonoBehaviour
 					{
 						ObstacleLife.isDrop = true;
 					}
-					SmoothFollow.isSwitter = true;
+					SmoothFollow.isShake = true;
 					Show.life--;
 					ObstacleLife.isBloodPanelShow = false;
 					ObstacleLife.isKilled = true;
@@ -183,7 +183,7 @@ public class ObstacleLife : MonoBehaviour
 				RankAlgorithm.instance.Rank();
 				MyDollarAlgorithm.instance.CalculateMydollar();
 				Instantiate(this.explore1, GameObject.Find("Player").transform.position + new Vector3(0f, 5f, 5f), Quaternion.identity);
-				SmoothFollow.isSwitter = true;
+				SmoothFollow.isShake = true;
 				Show.life--;
 				ObstacleLife.isKilled = true;
 				UserMove.speed = 0f;

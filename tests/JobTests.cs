@@ -191,13 +191,13 @@ public class JobTests
 		Play.Ahead(Play.One<Enemys>().qiyoutong1, 60);
 		Assert.True(Play.Until(() => Show.life == 1, 5));
 		Assert.Equal(0, UserMove.speed);
-		Assert.True(ObstacleLife.isKilled && SmoothFollow.isSwitter);
+		Assert.True(ObstacleLife.isKilled && SmoothFollow.isShake);
 		Assert.True(Play.Until(() => !ObstacleLife.isKilled, 1));
 		Assert.True(Play.Until(() => !Play.Shown("tyre_front"), 0.3f));
 		Play.Do("run 2.1");
 		Assert.True(Play.Shown("tyre_front"));
 		Assert.True(UserMove.speed > 0);
-		Assert.False(SmoothFollow.isSwitter);
+		Assert.False(SmoothFollow.isShake);
 		Assert.Equal(GameObject.Find("Player").transform.position.z - 30, GameObject.Find("SmoothFollow").transform.position.z, 1);
 	}
 

@@ -13,7 +13,7 @@ public class GuoChangExplore : MonoBehaviour {
 	{
 		if(collider.tag=="PlayerCollider")
 		{
-			SmoothFollow.isSwitter=true;
+			SmoothFollow.isShake=true;
 			Destroy(gameObject);
 			Vector3 explosionPos =  GameObject.Find("Player/User/car_01").transform.position+new Vector3(0f,0,-20);
 			Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);
@@ -34,7 +34,7 @@ public class GuoChangExplore : MonoBehaviour {
 			}
 			if(life<1)
 			{
-				SmoothFollow.isSwitter=true;
+				SmoothFollow.isShake=true;
 				Destroy(gameObject);
 				Instantiate(explore, transform.position, Quaternion.identity);
 				Vector3 explosionPos =  new Vector3(GameObject.Find("Player/User/car_01").transform.position.x,transform.position.y-15,transform.position.z);

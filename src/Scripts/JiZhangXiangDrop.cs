@@ -69,7 +69,7 @@ public class JiZhangXiangDrop : MonoBehaviour {
 				if(clone.FindChild("jizhuangxiang_red").transform.position.y<=13)
 				{
 				   isMove=false;
-				   SmoothFollow.isSwitter=true;
+				   SmoothFollow.isShake=true;
 				}
 			}
 		}

@@ -137,7 +137,7 @@ public class Shoot : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		Instantiate(boom,transform.position+new Vector3(0,-1,150),transform.rotation);
 		isDistroyAll=true;
-		SmoothFollow.isSwitter=true;
+		SmoothFollow.isShake=true;
 
 	}
 	
